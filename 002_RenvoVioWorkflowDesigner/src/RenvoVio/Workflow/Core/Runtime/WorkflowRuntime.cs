@@ -1,0 +1,9 @@
+namespace RenvoVio.Workflow.Core.Runtime
+{
+    /// <summary>
+    /// The workflow engine a generator works for.
+    /// </summary>
+    public class WorkflowRuntime
+    {
+    }
+}
