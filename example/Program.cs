@@ -1,4 +1,10 @@
 using System;
+using System.Collections.Generic;
+using System.Configuration;
+using System.Data.Common;
+using System.IO;
+using RenvoVio.Workflow.Core.Runtime;
+using RenvoVio.Workflow.DbPersistence;
 using RenvoVio.Workflow.Core.Model;
 using RenvoVio.Workflow.Designer;
 
@@ -9,6 +15,34 @@ namespace Example
         public static void Main()
         {
             Designer();
+            Timers();
+        }
+
+        private static void Timers()
+        {
+            Console.WriteLine("== 001 persistence: a runtime's timers saved and loaded back");
+            var settings = ConfigurationManager.ConnectionStrings["Workflow"];
+            File.Delete(settings.ConnectionString.Substring("Data Source=".Length));
+            using (var connection = DbProviderFactories.GetFactory(settings.ProviderName).CreateConnection())
+            {
+                connection.ConnectionString = settings.ConnectionString;
+                connection.Open();
+                var command = connection.CreateCommand();
+                command.CommandText = File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "WorkflowRuntime.sql"));
+                command.ExecuteNonQuery();
+            }
+
+            var runtimeId = Guid.NewGuid();
+            var processId = Guid.NewGuid();
+            new RuntimePersistence("Workflow").SaveTimer(runtimeId, new RuntimeTimer(new Dictionary<TimerKey, DateTime>
+            {
+                { new TimerKey { ProcessId = processId, TimerName = "remind" }, new DateTime(2026, 12, 16, 9, 0, 0) },
+                { new TimerKey { ProcessId = processId, TimerName = "escalate" }, new DateTime(2026, 12, 18, 9, 0, 0) }
+            }));
+            foreach (var timer in new RuntimePersistence("Workflow").LoadTimer(runtimeId).Timers)
+            {
+                Console.WriteLine("{0} {1}: {2:u}", timer.Key.ProcessId, timer.Key.TimerName, timer.Value);
+            }
         }
 
         private static void Designer()

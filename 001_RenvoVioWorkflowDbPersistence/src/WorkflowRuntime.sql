@@ -1,0 +1,4 @@
+CREATE TABLE WorkflowRuntime (
+    RuntimeId uniqueidentifier NOT NULL PRIMARY KEY,
+    Timer ntext NULL
+);
