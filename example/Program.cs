@@ -3,6 +3,9 @@ using System.Collections.Generic;
 using System.Configuration;
 using System.Data.Common;
 using System.IO;
+using System.Text;
+using Pipefish.Transport.SecureTcp.Streaming.Client;
+using Stubs.Pipefish;
 using RenvoVio.Workflow.Core.Runtime;
 using RenvoVio.Workflow.DbPersistence;
 using RenvoVio.Workflow.Core.Model;
@@ -16,6 +19,18 @@ namespace Example
         {
             Designer();
             Timers();
+            Stream();
+        }
+
+        private static void Stream()
+        {
+            Console.WriteLine("== 004 stream sender: a stream sent to the stand-in Pipefish server");
+            using (var server = new PipefishServer())
+            {
+                var stream = new MemoryStream(Encoding.UTF8.GetBytes("Hello from the stream sender."));
+                var receipt = StreamSender.Send(stream, server.ApiRoot, PipefishServer.LoadCertificate("client.pfx"), server.Thumbprint);
+                Console.WriteLine("receipt: id {0}, {1} bytes", receipt.Id, receipt.Length);
+            }
         }
 
         private static void Timers()
