@@ -4,12 +4,14 @@ using System.Configuration;
 using System.Data.Common;
 using System.IO;
 using System.Text;
+using Microsoft.QualityTools.Testing.Fakes;
 using Pipefish.Transport.SecureTcp.Streaming.Client;
 using Stubs.Pipefish;
 using RenvoVio.Workflow.Core.Runtime;
 using RenvoVio.Workflow.DbPersistence;
 using RenvoVio.Workflow.Core.Model;
 using RenvoVio.Workflow.Designer;
+using RenvoVio.Workflow.Designer.Fakes;
 
 namespace Example
 {
@@ -18,6 +20,7 @@ namespace Example
         public static void Main()
         {
             Designer();
+            Fakes();
             Timers();
             Stream();
         }
@@ -30,6 +33,24 @@ namespace Example
                 var stream = new MemoryStream(Encoding.UTF8.GetBytes("Hello from the stream sender."));
                 var receipt = StreamSender.Send(stream, server.ApiRoot, PipefishServer.LoadCertificate("client.pfx"), server.Thumbprint);
                 Console.WriteLine("receipt: id {0}, {1} bytes", receipt.Id, receipt.Length);
+            }
+        }
+
+        private static void Fakes()
+        {
+            Console.WriteLine("== 003 designer fakes: a stubbed IGraph, and a shimmed helper for one run");
+            var process = new ProcessDefinition();
+            var start = new ActivityDefinition { Name = "Start", State = "Open", IsInitial = true };
+            var end = new ActivityDefinition { Name = "End", State = "Closed", IsFinal = true };
+            process.Activities.AddRange(new[] { start, end });
+            process.Transitions.Add(new TransitionDefinition { Name = "finish", From = start, To = end, Classifier = TransitionClassifier.Direct });
+
+            IGraph stub = new StubIGraph { GenerateGraphProcessDefinitionGeneratorSettings = (p, s) => "<stubbed " + p.Activities.Count + " activities/>" };
+            Console.WriteLine(stub.GenerateGraph(process, new GeneratorSettings()));
+            using (ShimsContext.Create())
+            {
+                ShimMxGraph.FormedActivityIdString = name => "shimmed_" + name;
+                Console.WriteLine(new MxGraph().GenerateGraph(process, new GeneratorSettings()));
             }
         }
 

@@ -6,6 +6,7 @@ using Xunit;
 
 namespace Tests
 {
+    [Collection("MxGraph")]
     public class DesignerTests
     {
         internal static ProcessDefinition Process()
