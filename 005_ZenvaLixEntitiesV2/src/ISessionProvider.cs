@@ -1,0 +1,12 @@
+using NHibernate;
+
+namespace ZenvaLix.EntitiesV2
+{
+    /// <summary>
+    /// Gives sessions on the database.
+    /// </summary>
+    public interface ISessionProvider
+    {
+        ISession GetSession();
+    }
+}

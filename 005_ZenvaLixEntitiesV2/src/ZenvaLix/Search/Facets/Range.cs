@@ -1,0 +1,12 @@
+namespace ZenvaLix.Search.Facets
+{
+    /// <summary>
+    /// One range of a range facet.
+    /// </summary>
+    public class Range
+    {
+        public decimal From { get; set; }
+
+        public decimal To { get; set; }
+    }
+}
