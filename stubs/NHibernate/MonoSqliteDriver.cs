@@ -1,6 +1,7 @@
 // Stand-in for SQL Server under NHibernate: a driver for SQLite through Mono.Data.Sqlite (Mono's
 // own, over Debian's libsqlite3), used with NHibernate's SQLiteDialect.
 using NHibernate.Driver;
+using NHibernate.Engine;
 
 namespace Stubs.NHibernate
 {
@@ -20,5 +21,10 @@ namespace Stubs.NHibernate
         public override bool SupportsMultipleOpenReaders => false;
 
         public override bool SupportsMultipleQueries => true;
+
+        public override IResultSetsCommand GetResultSetsCommand(ISessionImplementor session)
+        {
+            return new BasicResultSetsCommand(session);
+        }
     }
 }
