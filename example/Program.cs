@@ -23,6 +23,7 @@ namespace Example
             Fakes();
             Timers();
             Stream();
+            Commerce.Run();
         }
 
         private static void Stream()
