@@ -168,22 +168,20 @@ namespace Microsoft.QualityTools.Testing.Fakes.Shims
 
         private static object Invoke(Delegate shim, object[] args)
         {
-            try
-            {
-                return shim.DynamicInvoke(args);
-            }
-            catch (TargetInvocationException e)
-            {
-                ExceptionDispatchInfo.Capture(e.InnerException).Throw();
-                throw;
-            }
+            return Unwrapped(() => shim.DynamicInvoke(args));
         }
 
         private static object Invoke(MethodInfo method, object target, object[] args)
         {
+            return Unwrapped(() => method.Invoke(target, args));
+        }
+
+        /// <summary>Runs a reflected call, throwing what the called code threw rather than its wrapper.</summary>
+        private static object Unwrapped(Func<object> call)
+        {
             try
             {
-                return method.Invoke(target, args);
+                return call();
             }
             catch (TargetInvocationException e)
             {
