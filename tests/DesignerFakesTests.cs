@@ -92,7 +92,8 @@ namespace Tests
                 ShimMxGraph.BehaveAsCurrent();
                 Assert.Equal(Real, made.GenerateGraph(Process, Settings));
 
-                Assert.Throws<MissingMethodException>(() => ShimMxGraph._GenerateGraphb__0ActivityDefinition = a => true);
+                ShimMxGraph._GenerateGraphb__3ActivityDefinition = a => "L-" + a.State;
+                Assert.Contains("<Swimlane label=\"L-Review\"", made.GenerateGraph(Process, Settings));
             }
             Assert.Throws<InvalidOperationException>(() => ShimMxGraph.FormedStateIdString = name => name);
         }

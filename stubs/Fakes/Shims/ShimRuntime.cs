@@ -7,6 +7,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using System.Runtime.ExceptionServices;
+using System.Text.RegularExpressions;
 using HarmonyLib;
 
 namespace Microsoft.QualityTools.Testing.Fakes.Shims
@@ -82,13 +83,27 @@ namespace Microsoft.QualityTools.Testing.Fakes.Shims
         {
             MethodBase method = name == ".ctor"
                 ? (MethodBase)type.GetConstructor(flags, null, parameterTypes, null)
-                : type.GetMethod(name, flags, null, parameterTypes, null);
+                : type.GetMethod(name, flags, null, parameterTypes, null) ?? Lambda(type, name, parameterTypes);
             if (method == null || (method is MethodInfo info && info.ReturnType != returnType))
             {
                 throw new MissingMethodException(string.Format("{0} has no {1} method {2}({3}) returning {4} to detour.",
                     type.FullName, kind, name, string.Join(", ", parameterTypes.Select(t => t.Name)), returnType.Name));
             }
             return method;
+        }
+
+        /// <summary>
+        /// Finds a lambda that a shim names as an older compiler emitted it, &lt;M&gt;b__N on the type
+        /// itself, where today's compiler emits &lt;M&gt;b__K_N, an instance method of the nested &lt;&gt;c class.
+        /// </summary>
+        private static MethodInfo Lambda(Type type, string name, Type[] parameterTypes)
+        {
+            var lambda = Regex.Match(name, @"^(<[^>]+>b__)(\d+)$");
+            var closure = type.GetNestedType("<>c", BindingFlags.NonPublic);
+            if (!lambda.Success || closure == null) return null;
+            var emitted = new Regex("^" + Regex.Escape(lambda.Groups[1].Value) + @"\d+_" + lambda.Groups[2].Value + "$");
+            return closure.GetMethods(Declared).FirstOrDefault(m => !m.IsStatic && emitted.IsMatch(m.Name)
+                && m.GetParameters().Select(p => p.ParameterType).SequenceEqual(parameterTypes));
         }
 
         private static void SetDetour(MethodBase method, object instance, Func<object, object[], object> detour)
