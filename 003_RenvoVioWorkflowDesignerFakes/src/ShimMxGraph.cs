@@ -223,8 +223,8 @@ namespace RenvoVio.Workflow.Designer.Fakes
             [ShimMethodAttribute("<GenerateGraph>b__0", 40)]
             set
             {
-                // Member names with angle brackets are matched as exact strings. If the target's
-                // member is renamed, this setter stops finding it.
+                // Found under this name, else as the same lambda under today's compiler's name on
+                // the nested <>c class. Parameter and return types must match exactly.
                 ShimRuntime.SetShimNonPublicStatic(value, typeof(MxGraph), "<GenerateGraph>b__0", typeof(bool), new Type[] {
                             typeof(ActivityDefinition)});
             }
@@ -238,7 +238,7 @@ namespace RenvoVio.Workflow.Designer.Fakes
             [ShimMethodAttribute("<GenerateGraph>b__1", 40)]
             set
             {
-                // The name and the ActivityDefinition parameter must match exactly, as for b__0.
+                // Found as for b__0, with the ActivityDefinition parameter matched exactly.
                 ShimRuntime.SetShimNonPublicStatic(value, typeof(MxGraph), "<GenerateGraph>b__1", typeof(bool), new Type[] {
                             typeof(ActivityDefinition)});
             }
@@ -252,7 +252,7 @@ namespace RenvoVio.Workflow.Designer.Fakes
             [ShimMethodAttribute("<GenerateGraph>b__2", 40)]
             set
             {
-                // Same exact-name rule. This one returns string, not bool, and the return type is
+                // Found as for b__0. This one returns string, not bool, and the return type is
                 // part of the lookup.
                 ShimRuntime.SetShimNonPublicStatic(value, typeof(MxGraph), "<GenerateGraph>b__2", typeof(string), new Type[] {
                             typeof(ActivityDefinition)});
@@ -267,7 +267,7 @@ namespace RenvoVio.Workflow.Designer.Fakes
             [ShimMethodAttribute("<GenerateGraph>b__3", 40)]
             set
             {
-                // Same exact-name rule, with a string return type.
+                // Found as for b__0, with a string return type.
                 ShimRuntime.SetShimNonPublicStatic(value, typeof(MxGraph), "<GenerateGraph>b__3", typeof(string), new Type[] {
                             typeof(ActivityDefinition)});
             }
