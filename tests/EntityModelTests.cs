@@ -94,5 +94,21 @@ namespace Tests
             Assert.Empty(Session.Get<User>(user.UserId).Roles);
             Assert.Null(Session.Get<Role>(marketing.RoleId));
         }
+
+        [Fact]
+        public void DeletingACountryKeepsTheShippingMethodsOtherCountriesShare()
+        {
+            var post = new ShippingMethod { Name = "Post" };
+            var denmark = new Country { Name = "DK", Culture = "da-DK" };
+            denmark.ShippingMethods.Add(post);
+            Save(denmark);
+            var sweden = Save(new Country { Name = "SE", Culture = "sv-SE" });
+            sweden.ShippingMethods.Add(post);
+            NewSession();
+
+            Session.Delete(Session.Get<Country>(denmark.CountryId));
+            NewSession();
+            Assert.Equal("Post", Session.Get<Country>(sweden.CountryId).ShippingMethods.Single().Name);
+        }
     }
 }

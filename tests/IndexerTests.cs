@@ -90,7 +90,7 @@ namespace Tests
             Assert.Equal(new[] { "product", "sellableProduct" }, records[tee.ProductId].ItemTypes);
 
             indexer.Deindex(new[] { Session.Get<Product>(shirt.ProductId), Session.Get<Product>(tee.ProductId) });
-            Assert.Equal(new[] { "searchRecords/" + red.Guid }, _store.Documents.Keys);
+            Assert.Empty(_store.Documents);
         }
 
         [Fact]

@@ -75,6 +75,9 @@ namespace Tests
             Assert.Empty(new DefinitionTreeViewByCategoryIdsQuery(null).Execute(null));
             Assert.Empty(new CampaignItemTreeViewByCategoryIdsQuery(new int[0]).Execute(null));
             Assert.Empty(new MultipleProductQuery(new int[0], false).Execute(null));
+            Assert.Empty(new MultipleProductQueryWithoutDefinitions(new int[0]).Execute(Session));
+            Assert.Empty(new ProductsByGuidsQuery(null).Execute(Session));
+            Assert.Empty(new ProductsByGuidsQuery(new Guid[0]).Execute(Session));
             Assert.Empty(new ProductsOnOrderQuery(new PurchaseOrder()).Execute(null));
             Store("Web");
             Assert.Empty(new OrdersCompletedTodayQuery(new List<int>()).Execute(Session));

@@ -16,9 +16,9 @@ namespace ZenvaLix.EntitiesV2.Maps
             Map(x => x.Culture).Not.Nullable();
             Map(x => x.Deleted);
             
-            // Cascade.All reaches through this link table to the shipping methods themselves, so
-            // saving or deleting a country also saves or deletes them.
-            HasManyToMany(x => x.ShippingMethods).AsSet().Cascade.All().Table("zenvaLix_ShippingMethodCountry");
+            // Saving a country also saves its shipping methods. Deleting one removes only its rows in
+            // this link table, as other countries may share the same methods.
+            HasManyToMany(x => x.ShippingMethods).AsSet().Cascade.SaveUpdate().Table("zenvaLix_ShippingMethodCountry");
         }
     }
 }

@@ -18,7 +18,12 @@ namespace ZenvaLix.EntitiesV2.Queries.Catalog
 
 		public IEnumerable<Category> Execute(ISession session)
 		{
-			// An empty guid list is not guarded here, and NHibernate may reject an empty IN list.
+			// NHibernate rejects an empty parameter list, so a null or empty guid list returns nothing.
+			if (_categoryGuids == null || !_categoryGuids.Any())
+			{
+				return new List<Category>();
+			}
+
 			return session.CreateQuery(@"
 					select category from Category category 
 					where category.Guid in (:guids)

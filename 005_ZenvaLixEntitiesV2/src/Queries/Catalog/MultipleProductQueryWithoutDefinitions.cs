@@ -26,11 +26,15 @@ namespace ZenvaLix.EntitiesV2.Queries.Catalog
 		}
 
 		/// <summary>
-		/// There is no null or empty guard here. An empty id list produces "in ()", and a null list
-		/// throws in string.Join.
+		/// A null or empty id list returns an empty result, as "in ()" is not valid HQL.
 		/// </summary>
 		public IEnumerable<Product> Execute(ISession session)
 		{
+			if (_ids == null || !_ids.Any())
+			{
+				return new List<Product>();
+			}
+
 			// The only future whose result is returned. The queries that follow only fill
 			// collections on these tracked instances.
 			var products = session.CreateQuery(MutateForProducts(_ids,

@@ -12,10 +12,13 @@ namespace ZenvaLix.EntitiesV2.Queries.Catalog
 		public ProductsByGuidsQuery(IList<Guid> productGuids) { _productGuids = productGuids; }
 
 		/// <summary>
-		/// A single query sent through Future and read back at once. A null or empty guid list is
-		/// passed straight to SetParameterList without a guard.
+		/// A single query sent through Future and read back at once. A null or empty guid list
+		/// returns an empty result, as NHibernate rejects an empty parameter list.
 		/// </summary>
 		public IEnumerable<Product> Execute(ISession session) {
+			if (_productGuids == null || !_productGuids.Any()) {
+				return new List<Product>();
+			}
 			return session.CreateQuery(@"
 					select product from Product product 
 					where product.Guid in (:guids)

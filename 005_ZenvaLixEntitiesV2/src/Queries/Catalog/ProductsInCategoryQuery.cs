@@ -141,7 +141,7 @@ namespace ZenvaLix.EntitiesV2.Queries.Catalog
 			session.CreateQuery(@"
 				select d from Product p
 				inner join p.Variants v
-				inner join p.ProductDescriptions d
+				inner join v.ProductDescriptions d
 				left outer join fetch d.ProductDescriptionProperties dp
 				left outer join fetch dp.ProductDefinitionField df
 				inner join p.CategoryProductRelations r

@@ -62,15 +62,15 @@ namespace ZenvaLix.Search.Indexers
         }
 
         /// <summary>
-        /// Removes only the parent's product document and search record. Variant search records,
-        /// keyed by each variant's own Guid, are not in these id lists.
+        /// Removes the parent's product document, and the search records of the parent and of each
+        /// of its variants, keyed by each one's own Guid.
         /// </summary>
         public virtual void Deindex(IEnumerable<EntitiesV2.Product> subjects)
         {
             // Product documents are keyed by ProductId and search records by Guid, matching the Id
             // values set when mapping, e.g. ProductId 42 gives "products/42".
             List<string> ravenProductsToDelete = subjects.Select(x => string.Format("products/{0}", x.ProductId)).ToList();
-            List<string> searchRecordsToDelete = subjects.Select(x => string.Format("searchRecords/{0}", x.Guid)).ToList();
+            List<string> searchRecordsToDelete = subjects.Concat(subjects.SelectMany(x => x.Variants)).Select(x => string.Format("searchRecords/{0}", x.Guid)).ToList();
             _ravenDbRepository.Delete<EntitiesV2.Product>(ravenProductsToDelete);
             _ravenDbRepository.Delete<Documents.SearchRecord>(searchRecordsToDelete);
         }
