@@ -13,7 +13,7 @@ namespace ZenvaLix.EntitiesV2.Maps
 		public EditProductRoleMap()
 		{
 			Table("zenvaLix_Role");
-			DiscriminatorValue(55);
+			DiscriminatorValue((int)RoleTypes.EditProduct);
 		}
 	}
 }

@@ -32,7 +32,7 @@ namespace ZenvaLix.EntitiesV2.Maps
 		public AnalyticsRoleMap()
 		{
 			Table("zenvaLix_Role");
-			DiscriminatorValue(40);
+			DiscriminatorValue((int)RoleTypes.Analytics);
 		}
 	}
 }
@@ -47,7 +47,7 @@ namespace ZenvaLix.EntitiesV2.Maps
 		public CreateProductCatalogGroupRoleMap()
 		{
 			Table("zenvaLix_Role");
-			DiscriminatorValue(130);
+			DiscriminatorValue((int)RoleTypes.CreateProductCatalogGroup);
 		}
 	}
 }
@@ -62,7 +62,7 @@ namespace ZenvaLix.EntitiesV2.Maps
 		public CreateProductCatalogRoleMap()
 		{
 			Table("zenvaLix_Role");
-			DiscriminatorValue(150);
+			DiscriminatorValue((int)RoleTypes.CreateProductCatalog);
 		}
 	}
 }
@@ -77,7 +77,7 @@ namespace ZenvaLix.EntitiesV2.Maps
 		public CreateProductRoleMap()
 		{
 			Table("zenvaLix_Role");
-			DiscriminatorValue(50);
+			DiscriminatorValue((int)RoleTypes.CreateProduct);
 		}
 	}
 }
