@@ -11,17 +11,17 @@ namespace ZenvaLix.EntitiesV2.Queries.Catalog
 	/// </summary>
 	public class DefinitionTreeViewByCategoryIdsQuery : ICannedQuery<Definition>
 	{
-		private readonly IList<int> _dafinitionIds;
+		private readonly IList<int> _definitionIds;
 
-		public DefinitionTreeViewByCategoryIdsQuery(IList<int> dafinitionIds)
+		public DefinitionTreeViewByCategoryIdsQuery(IList<int> definitionIds)
 		{
-			_dafinitionIds = dafinitionIds;
+			_definitionIds = definitionIds;
 		}
 
 		public IEnumerable<Definition> Execute(ISession session)
 		{
 			// A null or empty id list returns nothing without touching the database.
-			if (_dafinitionIds == null || _dafinitionIds.Count == 0)
+			if (_definitionIds == null || _definitionIds.Count == 0)
 			{
 				return new List<Definition>();
 			}
@@ -32,7 +32,7 @@ namespace ZenvaLix.EntitiesV2.Queries.Catalog
 					definition.DefinitionId AS DefinitionId
 				FROM Definition definition
 				WHERE definition.DefinitionId in (:ids)
-			").SetParameterList("ids", _dafinitionIds)
+			").SetParameterList("ids", _definitionIds)
 				.SetResultTransformer(new AliasToBeanResultTransformer(typeof(Definition)))
 				.SetCacheRegion(Constants.Cache.Regions.TransactionFoundation).Future<Definition>().ToList();
 		}

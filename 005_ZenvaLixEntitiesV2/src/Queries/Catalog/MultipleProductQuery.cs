@@ -19,9 +19,9 @@ namespace ZenvaLix.EntitiesV2.Queries.Catalog
 		/// </summary>
 		private const int TimeoutPeriod = 6000;
 
-		public MultipleProductQuery(IList<int> productProductIds, bool cachable)
+		public MultipleProductQuery(IList<int> productIds, bool cachable)
 		{
-			_productIds = productProductIds;
+			_productIds = productIds;
 			_cachable = cachable;
 		}
 

@@ -26,14 +26,14 @@ namespace ZenvaLix.EntitiesV2.Queries.Catalog
                                    AND
                                       product.VariantSku = :variantSku";
    
-            IQuery iQueryCall = session.CreateQuery(queryString);
+            IQuery query = session.CreateQuery(queryString);
             // Nulls become empty strings because "= NULL" never matches in SQL. A null variant sku
             // therefore finds only rows with an empty variant sku, not rows where it is NULL.
-            iQueryCall.SetParameter("sku", _sku ?? string.Empty);
-            iQueryCall.SetParameter("variantSku", _variantSku ?? string.Empty);
-            iQueryCall.SetResultTransformer(new AliasToBeanResultTransformer(typeof (ProductIdDto)));
+            query.SetParameter("sku", _sku ?? string.Empty);
+            query.SetParameter("variantSku", _variantSku ?? string.Empty);
+            query.SetResultTransformer(new AliasToBeanResultTransformer(typeof (ProductIdDto)));
 
-			return iQueryCall.List<ProductIdDto>();
+			return query.List<ProductIdDto>();
 		}
 	}
 }

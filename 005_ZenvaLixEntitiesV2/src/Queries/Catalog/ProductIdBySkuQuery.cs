@@ -26,12 +26,12 @@ namespace ZenvaLix.EntitiesV2.Queries.Catalog
                                 product.ParentProduct IS NULL
                           ";
 
-            IQuery iQueryCall = session.CreateQuery(queryString);
+            IQuery query = session.CreateQuery(queryString);
             // A null sku becomes an empty string, because "= NULL" would never match.
-            iQueryCall.SetParameter("sku", _sku ?? string.Empty);
-            iQueryCall.SetResultTransformer((IResultTransformer) new AliasToBeanResultTransformer(typeof (ProductIdDto)));
+            query.SetParameter("sku", _sku ?? string.Empty);
+            query.SetResultTransformer(new AliasToBeanResultTransformer(typeof (ProductIdDto)));
          
-            return iQueryCall.List<ProductIdDto>();
+            return query.List<ProductIdDto>();
 		}
 	}
 
