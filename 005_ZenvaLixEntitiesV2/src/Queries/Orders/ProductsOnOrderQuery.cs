@@ -25,7 +25,7 @@ namespace ZenvaLix.EntitiesV2.Queries.Orders
 				return new List<Product>();
 			}
 
-			string query = string.Format(MutateForProducts(uniqueOrderLines, "SELECT product from Product product WHERE {0}"));
+			string query = MutateForProducts(uniqueOrderLines, "SELECT product from Product product WHERE {0}");
 
 			var productQuery = session.CreateQuery(query);
 			for (int index = 0; index < uniqueOrderLines.Count; index++) {
@@ -38,9 +38,7 @@ namespace ZenvaLix.EntitiesV2.Queries.Orders
 				}
 			}
 
-			var result = productQuery.Future<Product>();
-
-			return result.ToList();
+			return productQuery.Future<Product>().ToList();
 		}
 
 		/// <summary>
