@@ -40,7 +40,7 @@ namespace ZenvaLix.Search.Indexers.DefinitionIndexers
             var ravenDataTypes = new List<ZenvaLix.Documents.Definitions.DataType>();
             foreach (var dataType in subjects)
             {
-                var product = new ZenvaLix.Documents.Definitions.DataType
+                var ravenDataType = new ZenvaLix.Documents.Definitions.DataType
                                {
                                    Id = dataType.Guid, 
                                    Name = dataType.Name,
@@ -61,20 +61,20 @@ namespace ZenvaLix.Search.Indexers.DefinitionIndexers
                         preValue.Properties.AddProperty(dataTypeEnumDescription.CultureCode, "DisplayName", dataTypeEnumDescription.DisplayName);
                         preValue.Properties.AddProperty(dataTypeEnumDescription.CultureCode, "Description", dataTypeEnumDescription.Description);
                     }
-                    product.PreValues.Add(preValue);
+                    ravenDataType.PreValues.Add(preValue);
                 }
 
                 // Invariant properties go at the top level by field name. Localized ones are then
                 // added under each configured language's culture code.
                 foreach (var property in dataType.GetProperties())
                 {
-                    product.Properties.AddProperty(property.GetDefinitionField().Name, property.GetValue());
+                    ravenDataType.Properties.AddProperty(property.GetDefinitionField().Name, property.GetValue());
                 }
                 foreach(var language in _languageService.GetAllLanguages())
                 {
                     foreach (var localizedProperty in dataType.GetProperties(language.CultureCode))
                     {
-                        product.Properties.AddProperty(language.CultureCode, localizedProperty.GetDefinitionField().Name, localizedProperty.GetValue());
+                        ravenDataType.Properties.AddProperty(language.CultureCode, localizedProperty.GetDefinitionField().Name, localizedProperty.GetValue());
                     }
                 }
 
@@ -82,10 +82,10 @@ namespace ZenvaLix.Search.Indexers.DefinitionIndexers
                 // reference.
                 if(dataType.Definition != null)
                 {
-                    product.Definition = "definitions/" + dataType.Definition.Guid;
+                    ravenDataType.Definition = "definitions/" + dataType.Definition.Guid;
                 }
 
-                ravenDataTypes.Add(product);
+                ravenDataTypes.Add(ravenDataType);
             }
             _ravenDbRepository.SaveMany(ravenDataTypes);
         }

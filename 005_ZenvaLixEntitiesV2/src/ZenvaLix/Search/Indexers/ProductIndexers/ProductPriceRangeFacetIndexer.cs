@@ -45,7 +45,7 @@ namespace ZenvaLix.Search.Indexers.ProductIndexers
                     // CalculateTax. Example: max 100, CalculateTax returns 25, 5 ranges gives a
                     // width of 25 and ranges 0-25, 25-50 and so on up to 100-125. If
                     // numberOfRanges is zero, this divides by zero.
-                    decimal? rangeWith = (maxPrice + maxPriceWithTax.Value) / (decimal?)_numberOfRanges;
+                    decimal? rangeWidth = (maxPrice + maxPriceWithTax.Value) / _numberOfRanges;
                     var ranges = new List<Range>();
 
                     decimal from = 0;
@@ -54,7 +54,7 @@ namespace ZenvaLix.Search.Indexers.ProductIndexers
                         ranges.Add(new Range()
                         {
                             From = from,
-                            To = (from += rangeWith.Value)
+                            To = (from += rangeWidth.Value)
                         });
                     }
                     var rangeFacet = new RangeFacet()

@@ -38,7 +38,7 @@ namespace ZenvaLix.Search.Indexers.ProductIndexers
 
             // Example: highest rating 5 with 5 ranges gives 0-1, 1-2, up to 4-5. The double bounds
             // are cast to decimal, so small floating-point errors can carry into the bounds.
-            double? rangeWith = highestRating / _numberOfRanges;
+            double? rangeWidth = highestRating / _numberOfRanges;
             var ranges = new List<Range>();
 
             double from = 0;
@@ -46,8 +46,8 @@ namespace ZenvaLix.Search.Indexers.ProductIndexers
             {
                 ranges.Add(new Range()
                            {
-                               From = (decimal)@from,
-                               To = (decimal)(from += rangeWith.Value),
+                               From = (decimal)from,
+                               To = (decimal)(from += rangeWidth.Value),
                            });
             }
             var rangeFacet = new RangeFacet()
