@@ -63,7 +63,7 @@ namespace ZenvaLix.Security
                     // Must run first because every later step hangs its roles under the group role
                     // it returns, which may be newly created and not yet saved.
                     var productCatalogGroupRole = EnsureCatalogRoles(productCatalogGroup, existingRoles);
-                    EnsureCreateAndDeleteProductCatalogrole(productCatalogGroupRole as ProductCatalogGroupRole, existingRoles);
+                    EnsureCreateAndDeleteProductCatalogRole(productCatalogGroupRole as ProductCatalogGroupRole, existingRoles);
                     EnsureAnalyticsRoles(productCatalogGroup, productCatalogGroupRole, existingRoles);
                     EnsureMarketingRoles(productCatalogGroup, productCatalogGroupRole, existingRoles);
                     EnsurePurchaseOrderRoles(productCatalogGroupRole as ProductCatalogGroupRole, existingRoles);
@@ -149,7 +149,7 @@ namespace ZenvaLix.Security
         /// Adds the create catalog and delete catalog roles under the group role when either is
         /// missing.
         /// </summary>
-        private void EnsureCreateAndDeleteProductCatalogrole(ProductCatalogGroupRole parentProductCatalogGroupRole, IList<Role> existingRoles)
+        private void EnsureCreateAndDeleteProductCatalogRole(ProductCatalogGroupRole parentProductCatalogGroupRole, IList<Role> existingRoles)
         {
             var createProductCatalogRole = existingRoles.FirstOrDefault(x => x.ParentRole == parentProductCatalogGroupRole && x.GetType() == typeof(CreateProductCatalogRole));
             if (createProductCatalogRole == null)
