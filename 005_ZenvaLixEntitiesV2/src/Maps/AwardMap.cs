@@ -13,7 +13,7 @@ namespace ZenvaLix.EntitiesV2.Maps
 	{
 		public AwardMap()
 		{
-			Cache.ReadWrite().Region("MarketingFoundation");
+			Cache.ReadWrite().Region(Constants.Cache.Regions.MarketingFoundation);
 
 			Id(x => x.AwardId);
 			Map(x => x.Name).Not.Nullable();

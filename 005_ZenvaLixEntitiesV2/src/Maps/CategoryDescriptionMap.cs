@@ -12,7 +12,7 @@ namespace ZenvaLix.EntitiesV2.Maps
 	{
 		public CategoryDescriptionMap()
 		{
-			Cache.ReadWrite().Region("CatalogFoundation");
+			Cache.ReadWrite().Region(Constants.Cache.Regions.CatalogFoundation);
 			Id(x => x.CategoryDescriptionId);
 			Map(x => x.CultureCode).Not.Nullable().Length(5);
 			Map(x => x.DisplayName).Not.Nullable();

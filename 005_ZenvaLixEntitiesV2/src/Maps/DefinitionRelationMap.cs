@@ -12,7 +12,7 @@ namespace ZenvaLix.EntitiesV2.Maps
 	{
 		public DefinitionRelationMap()
 		{
-			Cache.ReadWrite().Region("CatalogFoundation");
+			Cache.ReadWrite().Region(Constants.Cache.Regions.CatalogFoundation);
 			Id(x => x.DefinitionRelationId);
 			References(x => x.Definition);
 			References(x => x.ParentDefinition).Column("ParentDefinitionId");

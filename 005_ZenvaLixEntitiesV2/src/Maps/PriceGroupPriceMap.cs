@@ -10,7 +10,7 @@ namespace ZenvaLix.EntitiesV2.Maps
             Cache.ReadWrite();
             // The region is given as a literal here, while the other catalog maps use the region
             // constant.
-            Cache.Region("CatalogFoundation");
+            Cache.Region(Constants.Cache.Regions.CatalogFoundation);
 
             Id(x => x.PriceGroupPriceId);
 

@@ -9,7 +9,7 @@ namespace ZenvaLix.EntitiesV2.Maps
             Cache.ReadWrite();
             // This uses the CatalogFoundation region, not the transaction one, so clearing one
             // region leaves the other's entries.
-            Cache.Region("CatalogFoundation");
+            Cache.Region(Constants.Cache.Regions.CatalogFoundation);
 
             Id(x => x.ProductCatalogDescriptionId);
             Map(x => x.CultureCode).Not.Nullable();

@@ -13,7 +13,7 @@ namespace ZenvaLix.EntitiesV2.Maps
 	{
 		public ProductDefinitionRelationMap()
 		{
-			Cache.ReadWrite().Region("CatalogFoundation");
+			Cache.ReadWrite().Region(Constants.Cache.Regions.CatalogFoundation);
 
 			Id(x => x.ProductDefinitionRelationId);
 			References(x => x.ProductDefinition).Not.Nullable();
