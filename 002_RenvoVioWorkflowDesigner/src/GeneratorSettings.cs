@@ -7,7 +7,7 @@ namespace RenvoVio.Workflow.Designer
     {
         public int MarginX { get; set; } = 20;
 
-        public string[] Сolor { get; set; } = { "#E6F0FA", "#FAF0E6", "#EAF6EA" };
+        public string[] Color { get; set; } = { "#E6F0FA", "#FAF0E6", "#EAF6EA" };
 
         public string TransitionClassifierDirectStyle { get; set; } = "straight";
 

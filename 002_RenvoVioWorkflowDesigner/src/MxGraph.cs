@@ -35,7 +35,7 @@ namespace RenvoVio.Workflow.Designer
                 // Activities with a blank state get no swimlane and are placed on the default
                 // layer at absolute coordinates.
                 if (!string.IsNullOrWhiteSpace(states[i]))
-                    builder.Append(FormedState(states[i], FormedStateId(states[i]), settings.Сolor[i % settings.Сolor.Length], pointX, pointYSwimlane));
+                    builder.Append(FormedState(states[i], FormedStateId(states[i]), settings.Color[i % settings.Color.Length], pointX, pointYSwimlane));
 
                 foreach (var ad in processDef.Activities.Where(a => a.State == states[i]).ToArray())
                 {
